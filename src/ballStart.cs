@@ -9,7 +9,7 @@ using UnityEngine;
 public class ballStart : MonoBehaviour {
     Rigidbody r;
     MainScript m;
-    Player_AI p;
+    Player_AI2 p;
     powerUps_ u;
     public Transform _ballShadow;
  
@@ -76,7 +76,7 @@ public class ballStart : MonoBehaviour {
     }
     void Start () {
         m = GameObject.Find("MainObj").GetComponent<MainScript>() as MainScript;
-        p = GameObject.Find("PluginDeposu").GetComponent<Player_AI>() as Player_AI;
+        p = GameObject.Find("PluginDeposu").GetComponent<Player_AI2>() as Player_AI2;
         u = this.gameObject.GetComponent<powerUps_>() as powerUps_;
         // The rigidbody's default angular velocity limit would clip the random torque from boosted
         // shots, so it is raised to 12.
@@ -306,14 +306,14 @@ public class ballStart : MonoBehaviour {
                 {
                     if (temp.isShootingNow)
                     {
-                        // The position test here is against blue2's position, not red2's, so the
-                        // red striker boost depends on where blue2 stands.
-                        if (this.transform.position.z > blue2.transform.position.z)
+                        // Red attacks towards -Z: the ball must be below red2's z.
+                        if (this.transform.position.z < red2.transform.position.z)
                         {
                             if (!temp.isStunnedKafaPunch)
                             {
-                                // The +Z direction check is kept for red as well.
-                                if (r.velocity.z > 0f)
+                                // Only balls already moving towards -Z are scaled, as in the red
+                                // keeper block.
+                                if (r.velocity.z < 0f)
                                 {
                                     if (r.velocity.y > 0f)
                                     {
@@ -479,8 +479,8 @@ public class ballStart : MonoBehaviour {
         {
             if (ilkCarpis && !m.sira_Red)
             {
-                p.StopCoroutine("startDelay_");
-                p.defence_FirstRedAttack_();
+                p.StopCoroutine("startDelay");
+                p.defence_FirstRedAttack();
                 print("mavi ilk carpıs yaptı");
             }
         }

@@ -29,7 +29,7 @@ public class effectControllerBall : MonoBehaviour
     {
         if (isAvailableBall)
         {
-            // All three branches play ballSek1, so the random roll does not change the sound.
+            // The roll picks one of the three hit sounds.
             int temp = Random.Range(0, 3);
 
             if (temp == 0)
@@ -38,11 +38,11 @@ public class effectControllerBall : MonoBehaviour
             }
             else if (temp == 1)
             {
-                GetComponent<AudioSource>().PlayOneShot(ballSek1);
+                GetComponent<AudioSource>().PlayOneShot(ballSek2);
             }
             else if (temp == 2)
             {
-                GetComponent<AudioSource>().PlayOneShot(ballSek1);
+                GetComponent<AudioSource>().PlayOneShot(ballSek3);
             }
             StartCoroutine(fixerBallHit());
         }
