@@ -1,0 +1,100 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 20-22: the outfit buttons, the saved outfits at start, and the menu panels.</summary>
+public class OutfitTests : SceneTest
+{
+    static Customization Outfits { get { return Get<Customization>("Customization"); } }
+
+    [Fact]
+    public void OutfitButtonsSaveAndDressBothPlayersAndTheDummy()
+    {
+        Outfits.blueShirtChangeLeftButton();
+        int shirt = Outfits.shirts.Length - 1;
+        Assert.Equal(shirt, PlayerPrefs.GetInt("blue1shirt"));
+        foreach (string tag in new[] { "blue1Shirt", "blue2Shirt", "BLUECustomizeDummy" })
+            Assert.Equal(Outfits.shirts[shirt].name, Shown(tag));
+        foreach (string tag in new[] { "blue1ShirtOutline", "blue2ShirtOutline", "BLUECustomizeDummyShirtOutline" })
+            Assert.Equal(Outfits.shirts_outlines[shirt].name, Shown(tag));
+
+        Outfits.redShoesChangeRightButton();
+        Outfits.blueShoesChangeRightButton();
+        Outfits.blueShoesChangeRightButton();
+        Outfits.blueShoesChangeLeftButton();
+        Assert.Equal(1, PlayerPrefs.GetInt("red1shoes"));
+        Assert.Equal(1, PlayerPrefs.GetInt("blue1shoes"));
+        foreach (string tag in new[] { "red1Shoes1", "red1Shoes2", "red2Shoes1", "red2Shoes2", "REDCustomizeDummyShoes1", "REDCustomizeDummyShoes2" })
+            Assert.Equal(Outfits.shoes[1].name, Shown(tag));
+        foreach (string tag in new[] { "blue1Shoes1", "blue1Shoes2", "blue2Shoes1", "blue2Shoes2", "BLUECustomizeDummyShoes1", "BLUECustomizeDummyShoes2" })
+            Assert.Equal(Outfits.shoes[1].name, Shown(tag));
+    }
+
+    [Fact]
+    public void OutfitButtonsWrapAtBothEnds()
+    {
+        int last = Outfits.shoes.Length - 1;
+        Outfits.redShoesChangeLeftButton();
+        Assert.Equal(last, PlayerPrefs.GetInt("red1shoes"));
+        Outfits.redShoesChangeRightButton();
+        Assert.Equal(0, PlayerPrefs.GetInt("red1shoes"));
+        Outfits.blueShoesChangeLeftButton();
+        Assert.Equal(last, PlayerPrefs.GetInt("blue1shoes"));
+        Outfits.blueShoesChangeRightButton();
+        Assert.Equal(0, PlayerPrefs.GetInt("blue1shoes"));
+        Outfits.blueShirtChangeLeftButton();
+        Outfits.blueShirtChangeLeftButton();
+        Assert.Equal(Outfits.shirts.Length - 2, PlayerPrefs.GetInt("blue1shirt"));
+    }
+
+    [Fact]
+    public void SavedOutfitsAreAppliedWhenTheSceneStarts()
+    {
+        Host.Clear();
+        PlayerPrefs.SetInt("red1hair", 2);
+        PlayerPrefs.SetInt("red1shirt", 3);
+        PlayerPrefs.SetInt("red1shoes", 1);
+        PlayerPrefs.SetInt("blue1hair", 1);
+        PlayerPrefs.SetInt("blue1shirt", 4);
+        PlayerPrefs.SetInt("blue1shoes", 2);
+        GameScene.Build();
+        Host.Step();
+        Assert.Equal(Outfits.hairs[2].name, Shown("red2Hair"));
+        Assert.Equal(Outfits.hairs_outlines[2].name, Shown("DummyRedHairOutline"));
+        Assert.Equal(Outfits.shirts[3].name, Shown("REDCustomizeDummy"));
+        Assert.Equal(Outfits.shirts_outlines[3].name, Shown("red1ShirtOutline"));
+        Assert.Equal(Outfits.shoes[1].name, Shown("red2Shoes2"));
+        Assert.Equal(Outfits.hairs[1].name, Shown("DummyBlueHair"));
+        Assert.Equal(Outfits.hairs_outlines[1].name, Shown("blue1HairOutline"));
+        Assert.Equal(Outfits.shirts[4].name, Shown("blue2Shirt"));
+        Assert.Equal(Outfits.shoes[2].name, Shown("BLUECustomizeDummyShoes1"));
+    }
+
+    [Fact]
+    public void PanelsComeInAndGoOutThenHide()
+    {
+        Outfits.RedCustomPanelIn();
+        Assert.True(Main.redCostimizeEnable && Outfits.RedCustomizePanelObj.activeSelf);
+        Transform red = GameObject.Find("RedCustomizePanel").transform;
+        Host.Run(0.4f);
+        Assert.Equal(new Vector3(0f, 10f, 0f), red.localPosition);
+        Outfits.RedCustomPanelOut();
+        Assert.False(Main.redCostimizeEnable);
+        Host.Run(0.2f);
+        Assert.InRange(red.GetComponent<TweenAlpha>().value, 0.01f, 0.99f);
+        Assert.InRange(red.localPosition.y, 11f, 1199f);
+        Host.Run(0.12f);
+        Assert.False(Outfits.RedCustomizePanelObj.activeSelf);
+
+        Outfits.BlueCustomPanelIn();
+        Outfits.MatchSettingsPanelPanelIn();
+        Assert.True(Main.blueCostimizeEnable && Main.matchSettingsEnable);
+        Assert.True(Outfits.BlueCustomizePanelObj.activeSelf && Outfits.MatchSettingsPanel.activeSelf);
+        Host.Run(0.4f);
+        Outfits.BlueCustomPanelOut();
+        Outfits.MatchSettingsPanelPanelOut();
+        Assert.False(Main.blueCostimizeEnable || Main.matchSettingsEnable);
+        Host.Run(0.32f);
+        Assert.False(Outfits.BlueCustomizePanelObj.activeSelf || Outfits.MatchSettingsPanel.activeSelf);
+        Assert.True(Outfits.MatchSettingsPanel.GetComponent<TweenAlpha>().value < 0.5f);
+    }
+}

@@ -1,0 +1,187 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 7-9: power-up drops, their effects, and their pickup by the ball.</summary>
+public class PowerUpTests : SceneTest
+{
+    static Vector3 Head(string player)
+    {
+        return Player(player).physicsParts_[1].transform.localScale;
+    }
+
+    static Transform Goal(string name)
+    {
+        return GameObject.Find(name).transform;
+    }
+
+    [Fact]
+    public void DropsComeEverySixToFifteenSecondsWithAPopAndNoColourRepeatsItsKind()
+    {
+        PowerUps.startpowerUpSpawn();
+        List<GameObject> drops = PowerUps.currentPowerUpList;
+        float last = Time.time;
+        int sameColour = 0;
+        while (drops.Count < 8 && Time.time < 120f)
+        {
+            int before = drops.Count;
+            Host.Step();
+            if (drops.Count == before) continue;
+            Assert.InRange(Time.time - last, 6f, 15.02f);
+            last = Time.time;
+            GameObject drop = drops[before];
+            Assert.True(drop.activeInHierarchy);
+            Assert.Equal(0.2f, drop.transform.position.x);
+            Assert.InRange(drop.transform.position.y, 1f, 7f);
+            Assert.InRange(drop.transform.position.z, -7f, 7f);
+            Assert.Equal(3 * drops.Count, Played("effectSource").Count(c => c == "popInst"));
+            if (before > 0 && drops[before - 1].GetComponent<powerUps_Taken>().thisPowerUp == drop.GetComponent<powerUps_Taken>().thisPowerUp)
+            {
+                sameColour++;
+                Assert.NotEqual(drops[before - 1].name, drop.name);
+            }
+        }
+        Assert.Equal(8, drops.Count);
+        Assert.True(sameColour > 0);
+    }
+
+    [Fact]
+    public void DeleteClearsTheDropsAndStopAlsoEndsTheSpawning()
+    {
+        PowerUps.startpowerUpSpawn();
+        Host.Run(16f);
+        int dropped = PowerUps.currentPowerUpList.Count;
+        PowerUps.deleteCurrentPowerUps();
+        Assert.DoesNotContain(PowerUps.currentPowerUpList, d => d);
+        Host.Run(15.1f);
+        Assert.True(PowerUps.currentPowerUpList.Count > dropped);
+        PowerUps.stoppowerUpSpawn();
+        Assert.DoesNotContain(PowerUps.currentPowerUpList, d => d);
+        dropped = PowerUps.currentPowerUpList.Count;
+        Host.Run(16f);
+        Assert.Equal(dropped, PowerUps.currentPowerUpList.Count);
+    }
+
+    [Fact]
+    public void EffectsChangeTheirTeamForTheirTimeThenRestore()
+    {
+        Transform ball = GameObject.Find("SoccerBall").transform;
+        Vector3 ballSize = ball.localScale, goalSize = Goal("Kale_Red").localScale, goalAt = Goal("Kale_Red").position;
+        float red1Jump = Player("RedPlayer1").ziplama_factor, red2Jump = Player("RedPlayer2").ziplama_factor;
+        PowerUps.ballBig();
+        PowerUps.PlayerHeadIncrease(1);
+        PowerUps.PlayerJumpDecrease(0);
+        PowerUps.PlayerFreeze(1);
+        PowerUps.PlayerBasketIncrease(0);
+        Assert.True(ball.localScale.x > ballSize.x);
+        Assert.True(Head("BluePlayer1").x > 1f && Head("BluePlayer2").x > 1f && Head("RedPlayer1").x == 1f);
+        Assert.Equal(red1Jump / 2f, Player("RedPlayer1").ziplama_factor);
+        Assert.Equal(red2Jump / 2f, Player("RedPlayer2").ziplama_factor);
+        Assert.True(Get<Rigidbody>("BluePlayer1").isKinematic && Get<Rigidbody>("BluePlayer2").isKinematic);
+        Assert.False(Get<Rigidbody>("RedPlayer1").isKinematic);
+        Assert.True(Goal("Kale_Red").localScale.x > goalSize.x && Goal("Kale_Red").position.y > goalAt.y);
+        AssertNear(goalSize, Goal("Kale_Blue").localScale);
+
+        Host.Run(3.05f);
+        Assert.False(Get<Rigidbody>("BluePlayer1").isKinematic || Get<Rigidbody>("BluePlayer2").isKinematic);
+        Host.Run(2f);
+        AssertNear(goalSize, Goal("Kale_Red").localScale);
+        AssertNear(goalAt, Goal("Kale_Red").position);
+        Host.Run(2.5f);
+        Assert.Equal(red1Jump, Player("RedPlayer1").ziplama_factor);
+        Assert.Equal(red2Jump, Player("RedPlayer2").ziplama_factor);
+        Host.Run(2.5f);
+        AssertNear(ballSize, ball.localScale);
+        Assert.Equal(1f, Head("BluePlayer1").x);
+    }
+
+    [Fact]
+    public void ANewEffectOfAKindStopsTheRunningOne()
+    {
+        PowerUps.PlayerJumpIncrease(1);
+        float raised = Player("BluePlayer1").ziplama_factor;
+        PowerUps.PlayerJumpDecrease(1);
+        Assert.Equal(raised / 2f, Player("BluePlayer1").ziplama_factor);
+        Transform ball = GameObject.Find("SoccerBall").transform;
+        Vector3 normal = ball.localScale;
+        PowerUps.ballSmall();
+        Host.Run(4f);
+        PowerUps.ballBig();
+        Host.Run(1.5f);
+        Assert.True(ball.localScale.x > normal.x);
+        Host.Run(9f);
+        AssertNear(normal, ball.localScale);
+    }
+
+    [Fact]
+    public void FullResetRestoresAllButTheGoals()
+    {
+        Vector3 ballSize = GameObject.Find("SoccerBall").transform.localScale, goalSize = Goal("Kale_Blue").localScale;
+        float jump = Player("BluePlayer1").ziplama_factor;
+        PowerUps.ballSmall();
+        PowerUps.PlayerHeadDecrease(0);
+        PowerUps.PlayerJumpIncrease(1);
+        PowerUps.PlayerFreeze(0);
+        PowerUps.PlayerBasketDecrease(1);
+        PowerUps.fullReset();
+        AssertNear(ballSize, GameObject.Find("SoccerBall").transform.localScale);
+        Assert.Equal(1f, Head("RedPlayer2").x);
+        Assert.Equal(jump, Player("BluePlayer1").ziplama_factor);
+        Assert.False(Get<Rigidbody>("RedPlayer1").isKinematic);
+        Assert.True(Goal("Kale_Blue").localScale.x < goalSize.x);
+    }
+
+    /// <summary>A drop of the named kind, as powerUps_ puts it in the scene.</summary>
+    static GameObject Drop(string kind)
+    {
+        GameObject template = (GameObject)typeof(powerUps_).GetField(kind).GetValue(PowerUps);
+        GameObject drop = Object.Instantiate(template, new Vector3(0.2f, 3f, 0f), Quaternion.identity);
+        drop.name = kind;
+        drop.SetActive(true);
+        Host.Step();
+        return drop;
+    }
+
+    [Fact]
+    public void BallTakesADropForTheTeamThatLastTouchedIt()
+    {
+        UnityEngine.Random.InitState(5);
+        PowerUps.startpowerUpSpawn();
+        Host.Run(9.2f);
+        GameObject drop = PowerUps.currentPowerUpList[0];
+        Assert.Equal("REDpowerupPlayerJumpDecrease", drop.name);
+        float blueJump = Player("BluePlayer1").ziplama_factor, redJump = Player("RedPlayer1").ziplama_factor;
+        Hit("SoccerBall", "BluePlayer2Body_jnt");
+        Enter(drop, "SoccerBall");
+        Assert.Equal(blueJump / 2f, Player("BluePlayer1").ziplama_factor);
+        Assert.Equal(redJump, Player("RedPlayer1").ziplama_factor);
+        Assert.Equal(3, Played("effectSource").Count(c => c == "popTake"));
+        AssertNear(GameObject.Find("SoccerBall").transform.position, GameObject.Find("powerUpTakenEffect(Clone)").transform.position);
+        Assert.False(drop);
+    }
+
+    [Theory]
+    [InlineData("REDpowerupPlayerOwnFreeze", "RedPlayer1")]
+    [InlineData("GREENpowerupPlayerOppFreeze", "BluePlayer1")]
+    [InlineData("REDpowerupHeadOppIncrease", "BluePlayer2")]
+    public void OwnAndOppDropsGoToTheTeamTheyName(string kind, string changed)
+    {
+        Hit("SoccerBall", "RedPlayer2Body_jnt");
+        Enter(Drop(kind), "SoccerBall");
+        Assert.True(Get<Rigidbody>(changed).isKinematic || Head(changed).x > 1f);
+        string other = changed.StartsWith("Red") ? "BluePlayer1" : "RedPlayer1";
+        Assert.False(Get<Rigidbody>(other).isKinematic || Head(other).x > 1f);
+    }
+
+    [Fact]
+    public void DropsIgnoreEverythingWhilePowerUpsAreOffAndPlayersAlways()
+    {
+        GameObject drop = Drop("YELLOWpowerupballBiggerObj");
+        Enter(drop, "BluePlayer1");
+        Main.powerUps = false;
+        Enter(drop, "SoccerBall");
+        Assert.True(drop);
+        Assert.DoesNotContain("popTake", Played("effectSource"));
+    }
+}
