@@ -73,8 +73,8 @@ public static class GameScene
 
         Goal("Kale_Red", 9.74f);
         Goal("Kale_Blue", -9.74f);
-        Launcher("shooterLeft", -9f, new Vector3(0f, 500f, 400f), new Vector3(0f, 4000f, 3000f), blue1, blue2, red1, red2);
-        Launcher("shooterRight", 9f, new Vector3(0f, 500f, -400f), new Vector3(0f, 4000f, -3000f), blue1, blue2, red1, red2);
+        Launcher("shooterLeft", -9f, blue1, blue2, red1, red2);
+        Launcher("shooterRight", 9f, blue1, blue2, red1, red2);
         Zone("areaEffectorLeft", -5f, ball);
         Zone("areaEffectorRight", 5f, ball);
 
@@ -149,13 +149,17 @@ public static class GameScene
         goal.transform.localScale = new Vector3(5.486377f, 6.320711f, 5.948177f);
     }
 
-    static void Launcher(string name, float z, Vector3 ballForce, Vector3 playerForce, GameObject blue1, GameObject blue2, GameObject red1, GameObject red2)
+    /// <summary>Both launchers carry both sides' forces: the left one pushes towards +Z, the right
+    /// one towards -Z.</summary>
+    static void Launcher(string name, float z, GameObject blue1, GameObject blue2, GameObject red1, GameObject red2)
     {
         GameObject launcher = At(name, new Vector3(0.2f, 0.5f, z));
         launcher.AddComponent<MeshRenderer>();
         shooterShoot s = launcher.AddComponent<shooterShoot>();
-        s.shooterForceLeftBall = s.shooterForceRightBall = ballForce;
-        s.shooterForceLeftPlayer = s.shooterForceRightPlayer = playerForce;
+        s.shooterForceLeftBall = new Vector3(0f, 500f, 400f);
+        s.shooterForceRightBall = new Vector3(0f, 500f, -400f);
+        s.shooterForceLeftPlayer = new Vector3(0f, 4000f, 3000f);
+        s.shooterForceRightPlayer = new Vector3(0f, 4000f, -3000f);
         s.blue1 = blue1;
         s.blue2 = blue2;
         s.red1 = red1;

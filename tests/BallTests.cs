@@ -116,6 +116,7 @@ public class BallTests : SceneTest
         Place(new Vector3(0f, 1f, 4f), new Vector3(0f, -2f, -3f));
         Hit("SoccerBall", "RedPlayer1Body_jnt");
         AssertNear(new Vector3(0f, 2f * boost.y, -3f * boost.z), Ball.velocity);
+        Assert.False(Player("BluePlayer1").shootForceEnableFlag || Player("RedPlayer1").shootForceEnableFlag);
         GameObject.Find("RedPlayer2").transform.position = new Vector3(0f, 1f, -1f);
         Ball.velocity = new Vector3(0f, 2f, -3f);
         Hit("SoccerBall", "RedPlayer1Body_jnt");

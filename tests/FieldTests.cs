@@ -12,37 +12,62 @@ public class FieldTests : SceneTest
         return Get<MeshRenderer>(launcher).material.mainTextureScale.y;
     }
 
-    [Fact]
-    public void LauncherPushesTheBallAndNearbyPlayersThenLocksForASecond()
+    static Vector3 Pushed(Vector3 force, string name)
     {
-        shooterShoot left = Get<shooterShoot>("shooterLeft");
-        float readyTexture = Texture("shooterLeft");
-        Vector3 push = left.shooterForceLeftBall / Ball.mass * Time.fixedDeltaTime;
-        Hit("shooterLeft", "SoccerBall");
-        AssertNear(push, Ball.velocity);
-        AssertNear(left.shooterForceLeftPlayer / Get<Rigidbody>("BluePlayer1").mass * Time.fixedDeltaTime, Speed("BluePlayer1"));
-        Assert.Equal(Vector3.zero, Speed("BluePlayer2"));
-        Assert.Equal(3, Played("effectSource").Count(c => c == "potayaCarpma"));
-        Assert.True(Texture("shooterLeft") < readyTexture);
-        Hit("shooterLeft", "SoccerBall");
-        AssertNear(push, Ball.velocity);
-        Host.Run(1.05f);
-        Assert.Equal(readyTexture, Texture("shooterLeft"));
-        Hit("shooterLeft", "SoccerBall");
-        AssertNear(push * 2f, Ball.velocity);
+        return force / Get<Rigidbody>(name).mass * Time.fixedDeltaTime;
     }
 
-    [Fact]
-    public void LauncherPushesATouchingPlayerOnlyWhileAGoalCanBeScored()
+    [Theory]
+    [InlineData("shooterLeft", "BluePlayer2")]
+    [InlineData("shooterLeft", "RedPlayer1")]
+    [InlineData("shooterRight", "BluePlayer2")]
+    [InlineData("shooterRight", "RedPlayer1")]
+    public void LauncherPushesTheBallAndNearbyPlayersThenLocksForASecond(string launcher, string far)
     {
+        shooterShoot shooter = Get<shooterShoot>(launcher);
+        bool left = launcher == "shooterLeft";
+        Vector3 ballForce = left ? shooter.shooterForceLeftBall : shooter.shooterForceRightBall;
+        Vector3 playerForce = left ? shooter.shooterForceLeftPlayer : shooter.shooterForceRightPlayer;
+        string[] players = { "BluePlayer1", "BluePlayer2", "RedPlayer1", "RedPlayer2" };
+        foreach (string player in players)
+            GameObject.Find(player).transform.position = new Vector3(0f, 1f, GameObject.Find(launcher).transform.position.z * (player == far ? 0f : 0.7f));
+        float readyTexture = Texture(launcher);
+        Hit(launcher, "SoccerBall");
+        AssertNear(Pushed(ballForce, "SoccerBall"), Ball.velocity);
+        foreach (string player in players)
+            AssertNear(player == far ? Vector3.zero : Pushed(playerForce, player), Speed(player));
+        Assert.Equal(3, Played("effectSource").Count(c => c == "potayaCarpma"));
+        Assert.True(Texture(launcher) < readyTexture);
+        Hit(launcher, "SoccerBall");
+        AssertNear(Pushed(ballForce, "SoccerBall"), Ball.velocity);
+        Host.Run(1.05f);
+        Assert.Equal(readyTexture, Texture(launcher));
+        Hit(launcher, "SoccerBall");
+        AssertNear(Pushed(ballForce, "SoccerBall") * 2f, Ball.velocity);
+    }
+
+    [Theory]
+    [InlineData("shooterLeft", "BluePlayer1")]
+    [InlineData("shooterLeft", "BluePlayer2")]
+    [InlineData("shooterLeft", "RedPlayer1")]
+    [InlineData("shooterLeft", "RedPlayer2")]
+    [InlineData("shooterRight", "BluePlayer1")]
+    [InlineData("shooterRight", "BluePlayer2")]
+    [InlineData("shooterRight", "RedPlayer1")]
+    [InlineData("shooterRight", "RedPlayer2")]
+    public void LauncherPushesATouchingPlayerOnceAndOnlyWhileAGoalCanBeScored(string launcher, string player)
+    {
+        shooterShoot shooter = Get<shooterShoot>(launcher);
         Main.canGoal = false;
-        Hit("shooterRight", "RedPlayer2Body_jnt");
-        Hit("shooterRight", "SoccerBall");
-        Assert.Equal(Vector3.zero, Speed("RedPlayer2"));
+        Hit(launcher, player + "Body_jnt");
+        Hit(launcher, "SoccerBall");
+        Assert.Equal(Vector3.zero, Speed(player));
         Assert.Equal(Vector3.zero, Ball.velocity);
         Main.canGoal = true;
-        Hit("shooterRight", "RedPlayer2Body_jnt");
-        AssertNear(Get<shooterShoot>("shooterRight").shooterForceRightPlayer / Get<Rigidbody>("RedPlayer2").mass * Time.fixedDeltaTime, Speed("RedPlayer2"));
+        Hit(launcher, player + "Body_jnt");
+        Hit(launcher, player + "Body_jnt");
+        AssertNear(Pushed(launcher == "shooterLeft" ? shooter.shooterForceLeftPlayer : shooter.shooterForceRightPlayer, player), Speed(player));
+        Assert.True(Texture(launcher) < 1f);
     }
 
     [Fact]

@@ -6,27 +6,32 @@ public class OutfitTests : SceneTest
 {
     static Customization Outfits { get { return Get<Customization>("Customization"); } }
 
+    static readonly string[] RedShoes = { "red1Shoes1", "red1Shoes2", "red2Shoes1", "red2Shoes2", "REDCustomizeDummyShoes1", "REDCustomizeDummyShoes2" };
+    static readonly string[] BlueShoes = { "blue1Shoes1", "blue1Shoes2", "blue2Shoes1", "blue2Shoes2", "BLUECustomizeDummyShoes1", "BLUECustomizeDummyShoes2" };
+
+    static void Dressed(Sprite sprite, params string[] wearers)
+    {
+        foreach (string wearer in wearers) Assert.Equal(sprite.name, Shown(wearer));
+    }
+
     [Fact]
     public void OutfitButtonsSaveAndDressBothPlayersAndTheDummy()
     {
         Outfits.blueShirtChangeLeftButton();
         int shirt = Outfits.shirts.Length - 1;
         Assert.Equal(shirt, PlayerPrefs.GetInt("blue1shirt"));
-        foreach (string tag in new[] { "blue1Shirt", "blue2Shirt", "BLUECustomizeDummy" })
-            Assert.Equal(Outfits.shirts[shirt].name, Shown(tag));
-        foreach (string tag in new[] { "blue1ShirtOutline", "blue2ShirtOutline", "BLUECustomizeDummyShirtOutline" })
-            Assert.Equal(Outfits.shirts_outlines[shirt].name, Shown(tag));
-
+        Dressed(Outfits.shirts[shirt], "blue1Shirt", "blue2Shirt", "BLUECustomizeDummy");
+        Dressed(Outfits.shirts_outlines[shirt], "blue1ShirtOutline", "blue2ShirtOutline", "BLUECustomizeDummyShirtOutline");
         Outfits.redShoesChangeRightButton();
-        Outfits.blueShoesChangeRightButton();
-        Outfits.blueShoesChangeRightButton();
-        Outfits.blueShoesChangeLeftButton();
         Assert.Equal(1, PlayerPrefs.GetInt("red1shoes"));
+        Dressed(Outfits.shoes[1], RedShoes);
+        Outfits.redShoesChangeLeftButton();
+        Dressed(Outfits.shoes[0], RedShoes);
+        Outfits.blueShoesChangeRightButton();
         Assert.Equal(1, PlayerPrefs.GetInt("blue1shoes"));
-        foreach (string tag in new[] { "red1Shoes1", "red1Shoes2", "red2Shoes1", "red2Shoes2", "REDCustomizeDummyShoes1", "REDCustomizeDummyShoes2" })
-            Assert.Equal(Outfits.shoes[1].name, Shown(tag));
-        foreach (string tag in new[] { "blue1Shoes1", "blue1Shoes2", "blue2Shoes1", "blue2Shoes2", "BLUECustomizeDummyShoes1", "BLUECustomizeDummyShoes2" })
-            Assert.Equal(Outfits.shoes[1].name, Shown(tag));
+        Dressed(Outfits.shoes[1], BlueShoes);
+        Outfits.blueShoesChangeLeftButton();
+        Dressed(Outfits.shoes[0], BlueShoes);
     }
 
     [Fact]
@@ -58,15 +63,16 @@ public class OutfitTests : SceneTest
         PlayerPrefs.SetInt("blue1shoes", 2);
         GameScene.Build();
         Host.Step();
-        Assert.Equal(Outfits.hairs[2].name, Shown("red2Hair"));
-        Assert.Equal(Outfits.hairs_outlines[2].name, Shown("DummyRedHairOutline"));
-        Assert.Equal(Outfits.shirts[3].name, Shown("REDCustomizeDummy"));
-        Assert.Equal(Outfits.shirts_outlines[3].name, Shown("red1ShirtOutline"));
-        Assert.Equal(Outfits.shoes[1].name, Shown("red2Shoes2"));
-        Assert.Equal(Outfits.hairs[1].name, Shown("DummyBlueHair"));
-        Assert.Equal(Outfits.hairs_outlines[1].name, Shown("blue1HairOutline"));
-        Assert.Equal(Outfits.shirts[4].name, Shown("blue2Shirt"));
-        Assert.Equal(Outfits.shoes[2].name, Shown("BLUECustomizeDummyShoes1"));
+        Dressed(Outfits.hairs[2], "red1Hair", "red2Hair", "DummyRedHair");
+        Dressed(Outfits.hairs_outlines[2], "red1HairOutline", "red2HairOutline", "DummyRedHairOutline");
+        Dressed(Outfits.shirts[3], "red1Shirt", "red2Shirt", "REDCustomizeDummy");
+        Dressed(Outfits.shirts_outlines[3], "red1ShirtOutline", "red2ShirtOutline", "REDCustomizeDummyShirtOutline");
+        Dressed(Outfits.shoes[1], RedShoes);
+        Dressed(Outfits.hairs[1], "blue1Hair", "blue2Hair", "DummyBlueHair");
+        Dressed(Outfits.hairs_outlines[1], "blue1HairOutline", "blue2HairOutline", "DummyBlueHairOutline");
+        Dressed(Outfits.shirts[4], "blue1Shirt", "blue2Shirt", "BLUECustomizeDummy");
+        Dressed(Outfits.shirts_outlines[4], "blue1ShirtOutline", "blue2ShirtOutline", "BLUECustomizeDummyShirtOutline");
+        Dressed(Outfits.shoes[2], BlueShoes);
     }
 
     [Fact]

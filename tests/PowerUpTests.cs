@@ -19,11 +19,12 @@ public class PowerUpTests : SceneTest
     [Fact]
     public void DropsComeEverySixToFifteenSecondsWithAPopAndNoColourRepeatsItsKind()
     {
+        UnityEngine.Random.InitState(25);
         PowerUps.startpowerUpSpawn();
         List<GameObject> drops = PowerUps.currentPowerUpList;
         float last = Time.time;
-        int sameColour = 0;
-        while (drops.Count < 8 && Time.time < 120f)
+        HashSet<string> repeated = new HashSet<string>();
+        while (drops.Count < 16 && Time.time < 250f)
         {
             int before = drops.Count;
             Host.Step();
@@ -32,18 +33,20 @@ public class PowerUpTests : SceneTest
             last = Time.time;
             GameObject drop = drops[before];
             Assert.True(drop.activeInHierarchy);
+            Assert.NotNull(typeof(powerUps_).GetField(drop.name));
             Assert.Equal(0.2f, drop.transform.position.x);
             Assert.InRange(drop.transform.position.y, 1f, 7f);
             Assert.InRange(drop.transform.position.z, -7f, 7f);
             Assert.Equal(3 * drops.Count, Played("effectSource").Count(c => c == "popInst"));
             if (before > 0 && drops[before - 1].GetComponent<powerUps_Taken>().thisPowerUp == drop.GetComponent<powerUps_Taken>().thisPowerUp)
             {
-                sameColour++;
+                repeated.Add(drop.GetComponent<powerUps_Taken>().thisPowerUp);
                 Assert.NotEqual(drops[before - 1].name, drop.name);
             }
         }
-        Assert.Equal(8, drops.Count);
-        Assert.True(sameColour > 0);
+        Assert.Equal(16, drops.Count);
+        Assert.Equal(3, repeated.Count);
+        Assert.Equal(10, drops.Select(d => d.name).Distinct().Count());
     }
 
     [Fact]
@@ -99,10 +102,17 @@ public class PowerUpTests : SceneTest
     [Fact]
     public void ANewEffectOfAKindStopsTheRunningOne()
     {
+        float jump = Player("BluePlayer1").ziplama_factor;
         PowerUps.PlayerJumpIncrease(1);
         float raised = Player("BluePlayer1").ziplama_factor;
         PowerUps.PlayerJumpDecrease(1);
+        Assert.True(raised > jump);
         Assert.Equal(raised / 2f, Player("BluePlayer1").ziplama_factor);
+        PowerUps.PlayerHeadIncrease(0);
+        Host.Run(6f);
+        PowerUps.PlayerHeadDecrease(0);
+        Host.Run(4.5f);
+        Assert.True(Head("RedPlayer1").x < 1f);
         Transform ball = GameObject.Find("SoccerBall").transform;
         Vector3 normal = ball.localScale;
         PowerUps.ballSmall();
@@ -135,7 +145,8 @@ public class PowerUpTests : SceneTest
     /// <summary>A drop of the named kind, as powerUps_ puts it in the scene.</summary>
     static GameObject Drop(string kind)
     {
-        GameObject template = (GameObject)typeof(powerUps_).GetField(kind).GetValue(PowerUps);
+        System.Reflection.FieldInfo field = typeof(powerUps_).GetField(kind) ?? typeof(powerUps_).GetField(kind.StartsWith("RED") ? "REDpowerupBasketOwnIncrease" : "GREENpowerupBasketOwnDecrease");
+        GameObject template = (GameObject)field.GetValue(PowerUps);
         GameObject drop = Object.Instantiate(template, new Vector3(0.2f, 3f, 0f), Quaternion.identity);
         drop.name = kind;
         drop.SetActive(true);
@@ -161,17 +172,58 @@ public class PowerUpTests : SceneTest
         Assert.False(drop);
     }
 
-    [Theory]
-    [InlineData("REDpowerupPlayerOwnFreeze", "RedPlayer1")]
-    [InlineData("GREENpowerupPlayerOppFreeze", "BluePlayer1")]
-    [InlineData("REDpowerupHeadOppIncrease", "BluePlayer2")]
-    public void OwnAndOppDropsGoToTheTeamTheyName(string kind, string changed)
+    /// <summary>What the effects change: the ball's size, each player's Head, Jump and Frozen, and
+    /// each Goal's size (R1 is RedPlayer1, Rg the red goal).</summary>
+    static readonly string[] Measured = { "ball", "R1h", "R2h", "B1h", "B2h", "R1j", "R2j", "B1j", "B2j", "R1f", "R2f", "B1f", "B2f", "Rg", "Bg" };
+
+    static float[] Measures()
     {
-        Hit("SoccerBall", "RedPlayer2Body_jnt");
-        Enter(Drop(kind), "SoccerBall");
-        Assert.True(Get<Rigidbody>(changed).isKinematic || Head(changed).x > 1f);
-        string other = changed.StartsWith("Red") ? "BluePlayer1" : "RedPlayer1";
-        Assert.False(Get<Rigidbody>(other).isKinematic || Head(other).x > 1f);
+        List<float> m = new List<float> { GameObject.Find("SoccerBall").transform.localScale.x };
+        string[] players = { "RedPlayer1", "RedPlayer2", "BluePlayer1", "BluePlayer2" };
+        m.AddRange(players.Select(p => Head(p).x));
+        m.AddRange(players.Select(p => Player(p).ziplama_factor));
+        m.AddRange(players.Select(p => Get<Rigidbody>(p).isKinematic ? 1f : 0f));
+        m.Add(Goal("Kale_Red").localScale.x);
+        m.Add(Goal("Kale_Blue").localScale.x);
+        return m.ToArray();
+    }
+
+    static string Changes(float[] before)
+    {
+        float[] now = Measures();
+        string changes = "";
+        for (int i = 0; i < Measured.Length; i++)
+            if (Mathf.Abs(now[i] - before[i]) > 0.001f) changes += Measured[i] + (now[i] > before[i] ? "+ " : "- ");
+        return changes.Trim();
+    }
+
+    [Theory]
+    [InlineData("YELLOWpowerupballBiggerObj", "Red", "ball+")]
+    [InlineData("YELLOWpowerupballSmallerObj", "Blue", "ball-")]
+    [InlineData("GREENpowerupHeadOwnIncrease", "Red", "R1h+ R2h+")]
+    [InlineData("GREENpowerupHeadOppDecrease", "Blue", "R1h- R2h-")]
+    [InlineData("GREENpowerupPlayerJumpIncrease", "Blue", "B1j+ B2j+")]
+    [InlineData("GREENpowerupPlayerOppFreeze", "Red", "B1f+ B2f+")]
+    [InlineData("GREENpowerupBasketSmaller", "Blue", "Bg-")]
+    [InlineData("GREENpowerupBasketOwnDecrease", "Red", "Rg-")]
+    [InlineData("GREENpowerupBasketOppIncrease", "Blue", "Rg+")]
+    [InlineData("REDpowerupHeadOppIncrease", "Red", "B1h+ B2h+")]
+    [InlineData("REDpowerupHeadOwnDecrease", "Blue", "B1h- B2h-")]
+    [InlineData("REDpowerupPlayerJumpDecrease", "Red", "R1j- R2j-")]
+    [InlineData("REDpowerupPlayerOwnFreeze", "Blue", "B1f+ B2f+")]
+    [InlineData("REDpowerupBasketBigger", "Red", "Rg+")]
+    [InlineData("REDpowerupBasketOppDecrease", "Blue", "Rg-")]
+    [InlineData("REDpowerupBasketOwnIncrease", "Red", "Rg+")]
+    public void EachDropGoesToTheTeamItNamesForItsTime(string kind, string lastTouch, string changed)
+    {
+        Hit("SoccerBall", lastTouch + "Player2Body_jnt");
+        float[] before = Measures();
+        GameObject drop = Drop(kind);
+        Enter(drop, "SoccerBall");
+        Assert.Equal(changed, Changes(before));
+        Assert.False(drop);
+        Host.Run(10.1f);
+        Assert.Equal("", Changes(before));
     }
 
     [Fact]
