@@ -100,10 +100,16 @@ public class BallTests : SceneTest
         Hit("SoccerBall", "RedPlayer2LowerLeg_Right_jnt");
         AssertNear(new Vector3(0f, 3f, -4f), Ball.velocity);
         Host.Run(1.05f);
-        Assert.True(Player("RedPlayer2").shootForceEnableFlag);
         Place(new Vector3(0f, 1f, 3f), new Vector3(0f, 3f, -4f));
         Hit("SoccerBall", "RedPlayer2LowerLeg_Right_jnt");
         AssertNear(new Vector3(0f, 3f, -4f), Ball.velocity);
+        Place(new Vector3(0f, 1f, 0f), new Vector3(0f, -3f, -4f));
+        Hit("SoccerBall", "RedPlayer2LowerLeg_Right_jnt");
+        AssertNear(new Vector3(0f, 3f * boost.y, -4f * boost.z), Ball.velocity);
+        Ball.velocity = new Vector3(0f, 2f, 4f);
+        Buttons.twoplayersBlue_onebuttonmodeKickHold();
+        Hit("SoccerBall", "BluePlayer2LowerLeg_Right_jnt");
+        AssertNear(new Vector3(0f, 2f * boost.y, 4f * boost.z), Ball.velocity);
     }
 
     [Fact]

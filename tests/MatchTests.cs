@@ -124,15 +124,19 @@ public class MatchTests : SceneTest
         Assert.Contains("yakin", log.ToString());
     }
 
-    [Fact]
-    public void MultiplayerCpuPlaysTheChosenSide()
+    [Theory]
+    [InlineData(0, "BluePlayer1", "RedPlayer1")]
+    [InlineData(1, "RedPlayer1", "BluePlayer1")]
+    public void MultiplayerCpuPlaysTheChosenSide(int side, string kicker, string idle)
     {
         PlayerPrefs.SetInt("isMultiplayer_", 1);
-        PlayerPrefs.SetInt("currentSide", 1);
+        PlayerPrefs.SetInt("currentSide", side);
         Main.sira_Red = true;
         Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
-        Assert.True(Holds("RedPlayer1", 10f).Count >= 2);
-        Assert.Equal(0f, Speed("BluePlayer1").y);
+        List<float[]> holds = Holds(kicker, 10f);
+        Assert.True(holds.Count >= 2);
+        Assert.All(holds.GetRange(0, holds.Count - 1), h => Assert.True(h[1] >= h[0]));
+        Assert.Equal(0f, Speed(idle).y);
     }
 
     [Fact]

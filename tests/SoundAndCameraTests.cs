@@ -8,21 +8,38 @@ public class SoundAndCameraTests : SceneTest
     static effectController Effects { get { return GameObject.FindWithTag("effectSource").GetComponent<effectController>(); } }
     static effectControllerBall BallEffects { get { return GameObject.FindWithTag("effectSourceBall").GetComponent<effectControllerBall>(); } }
 
-    [Fact]
-    public void EachSoundCallPlaysItsClipsAndTheJumpKeepsItsCooldown()
+    [Theory]
+    [InlineData("effectSource", "PlayClick", "Click", 1)]
+    [InlineData("effectSource", "playJumpUp", "swooshBacak1", 1)]
+    [InlineData("effectSource", "playPopInst", "popInst", 3)]
+    [InlineData("effectSource", "playPopTake", "popTake", 3)]
+    [InlineData("effectSource", "playMultiClick", "multiClick", 3)]
+    [InlineData("effectSource", "playJumpDown", "jumpDownSound", 1)]
+    [InlineData("effectSource", "PlaymacSonu", "hakemDudukMacSonu", 2)]
+    [InlineData("effectSource", "PlaykafaPunch", "kafaPunch", 1)]
+    [InlineData("effectSource", "PlayhakemDudukKisa", "hakemDudukKisa", 1)]
+    [InlineData("effectSource", "bigwingold", "bigwin", 1)]
+    [InlineData("effectSource", "coin_spending", "cspend", 9)]
+    [InlineData("effectSource", "unlockedform", "bigwin", 1)]
+    [InlineData("effectSource", "PotayaCarpma", "potayaCarpma", 1)]
+    [InlineData("effectSourceBall", "PlayTopDirek", "topDirek1", 1)]
+    [InlineData("effectSourceBall", "PlayBasket", "basket_", 1)]
+    [InlineData("effectSourceBall", "MacBitti", "macBitti", 1)]
+    [InlineData("effectSourceBall", "PotayaCarpma", "potayaCarpma", 1)]
+    public void EachSoundCallPlaysItsClips(string source, string call, string clip, int times)
     {
-        Effects.PlayClick();
-        Effects.playPopTake();
-        Effects.coin_spending();
-        Effects.PlaymacSonu();
+        GameObject.FindWithTag(source).SendMessage(call, null);
+        Assert.Equal(Enumerable.Repeat(clip, times), Played(source));
+    }
+
+    [Fact]
+    public void PunchRepeatsOneClipAndTheJumpKeepsItsCooldown()
+    {
         Effects.playPunch();
+        Assert.Equal(3, Played("effectSource").Count);
+        Assert.Single(Played("effectSource").Distinct());
         Effects.PlayJump();
         Effects.PlayJump();
-        Assert.Equal(new[] { "Click", "popTake", "popTake", "popTake" }, Played("effectSource").Take(4));
-        Assert.Equal(9, Played("effectSource").Count(c => c == "cspend"));
-        Assert.Equal(2, Played("effectSource").Count(c => c == "hakemDudukMacSonu"));
-        Assert.Single(Played("effectSource").Where(c => c.StartsWith("punch")).Distinct());
-        Assert.Equal(3, Played("effectSource").Count(c => c.StartsWith("punch")));
         Assert.Single(Played("effectSource"), c => c == "Jump");
         Host.Run(0.02f);
         Effects.PlayJump();
@@ -33,9 +50,11 @@ public class SoundAndCameraTests : SceneTest
     public void BallSoundCooldownIsShorterWhileATeamAttacks()
     {
         BallEffects.BallKickSound();
+        BallEffects.PlayTopYereCarpma();
         Host.Run(0.2f);
         BallEffects.BallKickSound();
-        Assert.Single(Played("effectSourceBall"));
+        BallEffects.PlayTopYereCarpma();
+        Assert.Equal(new[] { "ballShootSound", "topYereCarma" }, Played("effectSourceBall"));
         Host.Run(0.85f);
         Main.blueAttacking = true;
         BallEffects.BallKickSound();
