@@ -62,8 +62,9 @@ public static class Program
             if (Crossed(before, 4f))
             {
                 Vector3 v = r.velocity;
+                float up = Up(blue1);
                 Contact(GameObject.Find("shooterLeft"), ball);
-                Say("ball on shooterLeft: velocity " + v + " -> " + r.velocity + ", BluePlayer1 up speed " + Up(blue1).ToString("F2"));
+                Say("ball on shooterLeft: velocity " + v + " -> " + r.velocity + ", BluePlayer1 nearby, up speed " + up.ToString("F2") + " -> " + Up(blue1).ToString("F2"));
             }
             if (powerUps.currentPowerUpList.Count > spawned)
             {

@@ -43,12 +43,10 @@ namespace UnityEngine
         {
             gameObject = other;
             rigidbody = other.GetComponent<Rigidbody>();
-            collider = other.GetComponent<Collider>();
         }
 
         public GameObject gameObject { get; private set; }
         public Rigidbody rigidbody { get; private set; }
-        public Collider collider { get; private set; }
     }
 
     public class Collision2D
@@ -72,13 +70,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
-
-        internal override Component Copy()
-        {
-            Renderer copy = (Renderer)base.Copy();
-            copy.material = new Material { mainTextureScale = material.mainTextureScale };
-            return copy;
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -105,18 +96,11 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         /// <summary>Each clip played, in order, for a run to read.</summary>
-        public List<AudioClip> played = new List<AudioClip>();
+        public readonly List<AudioClip> played = new List<AudioClip>();
 
         public void PlayOneShot(AudioClip clip)
         {
             played.Add(clip);
-        }
-
-        internal override Component Copy()
-        {
-            AudioSource copy = (AudioSource)base.Copy();
-            copy.played = new List<AudioClip>();
-            return copy;
         }
     }
 
@@ -133,7 +117,7 @@ namespace UnityEngine
 
     public class AnimationCurve
     {
-        public Keyframe[] keys;
+        readonly Keyframe[] keys;
 
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
 

@@ -34,19 +34,12 @@ namespace UnityEngine
             return clone as T;
         }
 
+        /// <summary>Destroys a game object with its children.</summary>
         public static void Destroy(Object obj)
         {
-            GameObject g = obj as GameObject;
-            if (g != null)
-            {
-                g.transform.parent = null;
-                g.DestroyTree();
-            }
-            else if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
+            GameObject g = (GameObject)obj;
+            g.transform.parent = null;
+            g.DestroyTree();
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -162,7 +155,7 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-        internal override bool alive { get { return !destroyed && gameObject.alive; } }
+        internal override bool alive { get { return gameObject.alive; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }

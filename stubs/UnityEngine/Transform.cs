@@ -13,7 +13,6 @@ namespace UnityEngine
 
         public Vector3 localScale = Vector3.one;
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
-        public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 
         /// <summary>Setting the parent keeps the world position and rotation.</summary>
         public Transform parent
