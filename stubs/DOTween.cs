@@ -19,7 +19,6 @@ namespace DG.Tweening
         internal bool killed;
         internal bool complete;
         internal Action<float> apply;
-        internal bool shake;
     }
 
     public class Tweener : Tween
@@ -50,7 +49,7 @@ namespace DG.Tweening
                 if (tween.complete) continue;
                 tween.elapsed += deltaTime;
                 float f = tween.duration > 0f ? Mathf.Clamp01(tween.elapsed / tween.duration) : 1f;
-                tween.apply(f >= 1f || tween.shake ? f : Eased(tween.ease, f));
+                tween.apply(Eased(tween.ease, f));
                 if (f < 1f) continue;
                 tween.complete = true;
                 if (tween.autoKill) tweens.Remove(tween);
@@ -101,7 +100,7 @@ namespace DG.Tweening
         {
             Vector3 start = target.position;
             int shaken = -1;
-            Tweener tween = TweenRunner.Add(target, duration, f =>
+            return TweenRunner.Add(target, duration, f =>
             {
                 if (f >= 1f)
                 {
@@ -115,8 +114,6 @@ namespace DG.Tweening
                 if (snapping) offset = new Vector3((float)Math.Round(offset.x), (float)Math.Round(offset.y), (float)Math.Round(offset.z));
                 target.position = start + offset;
             });
-            tween.shake = true;
-            return tween;
         }
     }
 
