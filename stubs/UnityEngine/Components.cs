@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's components and assets (namespace UnityEngine): rigidbodies,
 // colliders and the contacts the host delivers, renderers, sounds, curves. Plain: nothing moves by
 // itself (no gravity, no collision detection), nothing is drawn, nothing is heard.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
