@@ -66,7 +66,6 @@ public static class GameScene
         effects.AddComponent<AudioSource>();
         effectController e = Clips(effects.AddComponent<effectController>());
         e.punchs = new[] { new AudioClip("punch1"), new AudioClip("punch2"), new AudioClip("punch3") };
-        e.m = m;
         GameObject ballSounds = Child(sounds, "effectSourceBall", "effectSourceBall");
         ballSounds.AddComponent<AudioSource>();
         Clips(ballSounds.AddComponent<effectControllerBall>()).m = m;
@@ -78,8 +77,8 @@ public static class GameScene
         Zone("areaEffectorLeft", -5f, ball);
         Zone("areaEffectorRight", 5f, ball);
 
-        Camera("ChaseCam1", new Vector3(14.4f, 14f, -12.3f), sounds, ball, blue1, blue2, red1, red2);
-        Camera("inGameCam1", new Vector3(2.84f, 4.587f, -8f), new GameObject("InGameSoundSources"), ball, blue1, blue2, red1, red2);
+        Camera("ChaseCam1", new Vector3(14.4f, 14f, -12.3f), sounds, ball, blue1, red1);
+        Camera("inGameCam1", new Vector3(2.84f, 4.587f, -8f), new GameObject("InGameSoundSources"), ball, blue1, red1);
 
         new GameObject("Everyplay").AddComponent<EveryplayRecButtons>();
         new GameObject("adsManager").AddComponent<adsManager>();
@@ -128,6 +127,7 @@ public static class GameScene
             Child(player, name + "UpperLeg_Right_jnt", partTag),
             Child(player, name + "LowerLeg_Right_jnt", partTag),
         };
+        foreach (GameObject part in controller.physicsParts_) part.AddComponent<Collider>();
         controller.physicsParts_[1].transform.localPosition = new Vector3(0f, 1.5f, 0f);
         foreach (string part in new[] { "Hair", "HairOutline", "Shirt", "ShirtOutline", "Shoes1", "Shoes2" })
             Child(player, name + part, outfitTag + part).AddComponent<SpriteRenderer>();
@@ -173,7 +173,7 @@ public static class GameScene
         zone.AddComponent<areaEffector>().Ball = ball;
     }
 
-    static void Camera(string camId, Vector3 position, GameObject soundSources, GameObject ball, GameObject blue1, GameObject blue2, GameObject red1, GameObject red2)
+    static void Camera(string camId, Vector3 position, GameObject soundSources, GameObject ball, GameObject blue1, GameObject red1)
     {
         FPSDisplay f = At(camId, position).AddComponent<FPSDisplay>();
         f.camId = camId;
@@ -181,10 +181,7 @@ public static class GameScene
         f.soundSources_ = soundSources;
         f.soccerBall = ball;
         f.blue1 = blue1;
-        f.blue2 = blue2;
         f.red1 = red1;
-        f.red2 = red2;
-        f.r = ball.GetComponent<Rigidbody>();
     }
 
     /// <summary>An inactive panel holding the named panel that the tweens move, off screen.</summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Match state shared by the scripts (on MainObj), and the Start button's call that begins the

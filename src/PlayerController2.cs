@@ -60,6 +60,7 @@ public class PlayerController2 : MonoBehaviour {
 	/// Knocked down by a header: stunned for 1 s, with the punch sound.
 	/// </summary>
 	public void yikilFunc(){
+		StopCoroutine ("yikilNum");
 		StartCoroutine ("yikilNum");
 	}
 

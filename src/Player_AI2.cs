@@ -91,8 +91,8 @@ public class Player_AI2 : MonoBehaviour
         if (cpuFlag)
         {
             //2v2 de sadece bizim tarafimiz oynayacak
-            if(Vector2.Distance(p1.gameObject.transform.position, ballPoint.position) < 5.5f
-            || Vector2.Distance(p2.gameObject.transform.position, ballPoint.position) < 5.5f)
+            if(Vector3.Distance(p1.gameObject.transform.position, ballPoint.position) < 5.5f
+            || Vector3.Distance(p2.gameObject.transform.position, ballPoint.position) < 5.5f)
             {
                 if (canKick2 && !startWaitFlag)
                 {

@@ -80,6 +80,7 @@ public class powerUps_ : MonoBehaviour {
 		if(randlastSpawnLocation == -1){
 			SpawnLocation	= new Vector3(0.2f,Random.Range(1f,7f),Random.Range(-7f,7f));
 			lastSpawnLocation = SpawnLocation;
+			randlastSpawnLocation = 0;
 		}else{
 			SpawnLocation	= new Vector3(0.2f,Random.Range(1f,7f),Random.Range(-7f,7f));
 			// Rerolls until the new point is more than 5 units from the last one, so two drops

@@ -21,17 +21,13 @@ namespace DG.Tweening
         internal Action<float> apply;
     }
 
-    public class Tweener : Tween
-    {
-    }
-
     internal static class TweenRunner
     {
         internal static readonly List<Tween> tweens = new List<Tween>();
 
-        internal static Tweener Add(Transform target, float duration, Action<float> apply)
+        internal static Tween Add(Transform target, float duration, Action<float> apply)
         {
-            Tweener tween = new Tweener { target = target, duration = duration, apply = apply };
+            Tween tween = new Tween { target = target, duration = duration, apply = apply };
             tweens.Add(tween);
             return tween;
         }
@@ -69,25 +65,25 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = target.position;
             return TweenRunner.Add(target, duration, f => target.position = Vector3.LerpUnclamped(from, endValue, f));
         }
 
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOLocalMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = target.localPosition;
             return TweenRunner.Add(target, duration, f => target.localPosition = Vector3.LerpUnclamped(from, endValue, f));
         }
 
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOScale(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 from = target.localScale;
             return TweenRunner.Add(target, duration, f => target.localScale = Vector3.LerpUnclamped(from, endValue, f));
         }
 
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
+        public static Tween DORotate(this Transform target, Vector3 endValue, float duration)
         {
             Quaternion from = target.rotation;
             Quaternion to = Quaternion.Euler(endValue);
@@ -96,7 +92,7 @@ namespace DG.Tweening
 
         /// <summary>Random offsets up to the strength on each axis, vibrato times a second, fading
         /// to nothing; snapping rounds them to whole units.</summary>
-        public static Tweener DOShakePosition(this Transform target, float duration, Vector3 strength, int vibrato, float randomness, bool snapping)
+        public static Tween DOShakePosition(this Transform target, float duration, Vector3 strength, int vibrato, float randomness, bool snapping)
         {
             Vector3 start = target.position;
             int shaken = -1;

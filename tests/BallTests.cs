@@ -144,7 +144,12 @@ public class BallTests : SceneTest
         Hit("SoccerBall", blueHead);
         Assert.True(Player("BluePlayer2").isStunnedKafaPunch);
         Assert.Contains("kafaPunch", Played("effectSource"));
-        Host.Run(1.05f);
+        Host.Run(0.6f);
+        Hit("SoccerBall", "RedPlayer1Body_jnt");
+        Hit("SoccerBall", blueHead);
+        Host.Run(0.95f);
+        Assert.True(Player("BluePlayer2").isStunnedKafaPunch);
+        Host.Run(0.1f);
         Assert.False(Player("BluePlayer2").isStunnedKafaPunch);
     }
 

@@ -114,11 +114,14 @@ public class MatchTests : SceneTest
     }
 
     [Fact]
-    public void CpuKicksSoonerNearTheBall()
+    public void CpuKicksSoonerNearTheBallOnly()
     {
+        GameObject.Find("SoccerBall").transform.position = new Vector3(0.2f, 1f, 9.74f);
         Main.sira_Red = true;
         Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
         Host.Run(6f);
+        Assert.DoesNotContain("yakin", log.ToString());
+        GameObject.Find("SoccerBall").transform.position = new Vector3(0.2f, 5f, 0f);
         List<float[]> holds = Holds("BluePlayer1", 20f);
         Assert.Contains(holds, h => h != holds[0] && h[0] - holds[holds.IndexOf(h) - 1][1] < 0.95f);
         Assert.Contains("yakin", log.ToString());

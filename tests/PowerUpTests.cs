@@ -17,9 +17,9 @@ public class PowerUpTests : SceneTest
     }
 
     [Fact]
-    public void DropsComeEverySixToFifteenSecondsWithAPopAndNoColourRepeatsItsKind()
+    public void DropsComeEverySixToFifteenSecondsWithAPopAwayFromTheFirstAndNoColourRepeatsItsKind()
     {
-        UnityEngine.Random.InitState(25);
+        UnityEngine.Random.InitState(89);
         PowerUps.startpowerUpSpawn();
         List<GameObject> drops = PowerUps.currentPowerUpList;
         float last = Time.time;
@@ -37,6 +37,7 @@ public class PowerUpTests : SceneTest
             Assert.Equal(0.2f, drop.transform.position.x);
             Assert.InRange(drop.transform.position.y, 1f, 7f);
             Assert.InRange(drop.transform.position.z, -7f, 7f);
+            Assert.True(before == 0 || Vector3.Distance(drops[0].transform.position, drop.transform.position) > 5f);
             Assert.Equal(3 * drops.Count, Played("effectSource").Count(c => c == "popInst"));
             if (before > 0 && drops[before - 1].GetComponent<powerUps_Taken>().thisPowerUp == drop.GetComponent<powerUps_Taken>().thisPowerUp)
             {
@@ -47,6 +48,12 @@ public class PowerUpTests : SceneTest
         Assert.Equal(16, drops.Count);
         Assert.Equal(3, repeated.Count);
         Assert.Equal(10, drops.Select(d => d.name).Distinct().Count());
+        Vector3 first = drops[0].transform.position;
+        PowerUps.stoppowerUpSpawn();
+        PowerUps.startpowerUpSpawn();
+        while (drops.Count < 20) Host.Step();
+        Assert.True(Vector3.Distance(first, drops[16].transform.position) <= 5f);
+        Assert.DoesNotContain(drops.Skip(17), d => Vector3.Distance(drops[16].transform.position, d.transform.position) <= 5f);
     }
 
     [Fact]
@@ -230,7 +237,7 @@ public class PowerUpTests : SceneTest
     public void DropsIgnoreEverythingWhilePowerUpsAreOffAndPlayersAlways()
     {
         GameObject drop = Drop("YELLOWpowerupballBiggerObj");
-        Enter(drop, "BluePlayer1");
+        Enter(drop, "BluePlayer1Body_jnt");
         Main.powerUps = false;
         Enter(drop, "SoccerBall");
         Assert.True(drop);

@@ -10,7 +10,7 @@ using Xunit;
 /// Each test starts from an empty scene, builds the example's scene with its own code, and loads
 /// it (one frame: Awake and Start). The player log is kept for the test to read.
 /// </summary>
-public abstract class SceneTest
+public abstract class SceneTest : System.IDisposable
 {
     protected readonly StringWriter log = new StringWriter();
 
@@ -23,6 +23,12 @@ public abstract class SceneTest
         UnityEngine.Random.InitState(1);
         GameScene.Build();
         Host.Step();
+    }
+
+    /// <summary>A test fails when an exception that it didn't check for itself reached the host.</summary>
+    public void Dispose()
+    {
+        Assert.DoesNotMatch(@"Exception: .* \(in ", log.ToString());
     }
 
     protected static T Get<T>(string name)

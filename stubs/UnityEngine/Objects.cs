@@ -12,7 +12,7 @@ namespace UnityEngine
         internal bool destroyed;
         string objectName;
 
-        public virtual string name { get { return objectName; } set { objectName = value; } }
+        public string name { get { return objectName; } set { objectName = value; } }
 
         internal virtual bool alive { get { return !destroyed; } }
 
@@ -152,13 +152,11 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+        public string tag { get { return gameObject.tag; } }
 
         internal override bool alive { get { return gameObject.alive; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
         /// <summary>This object first, then its parents.</summary>
         public T GetComponentInParent<T>()
