@@ -60,6 +60,13 @@ public class MatchTests : SceneTest
         Assert.True(Player("BluePlayer1").isShootingNow && Player("BluePlayer2").isShootingNow);
     }
 
+    /// <summary>The CPU's kick-off on red's turn.</summary>
+    static void CpuKickOff()
+    {
+        Main.sira_Red = true;
+        Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
+    }
+
     /// <summary>The kicks of a player over the given time, each (start, end): a kick starts when
     /// the button lifts the player and ends when it is let go.</summary>
     static List<float[]> Holds(string player, float seconds)
@@ -101,8 +108,7 @@ public class MatchTests : SceneTest
     public void CpuKicksHoldBrieflyThenCoolDown()
     {
         GameObject.Find("SoccerBall").transform.position = new Vector3(0f, 50f, 0f);
-        Main.sira_Red = true;
-        Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
+        CpuKickOff();
         Host.Run(6f);
         List<float[]> holds = Holds("BluePlayer1", 30f);
         Assert.True(holds.Count >= 8);
@@ -117,8 +123,7 @@ public class MatchTests : SceneTest
     public void CpuKicksSoonerNearTheBallOnly()
     {
         GameObject.Find("SoccerBall").transform.position = new Vector3(0.2f, 1f, 9.74f);
-        Main.sira_Red = true;
-        Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
+        CpuKickOff();
         Host.Run(6f);
         Assert.DoesNotContain("yakin", log.ToString());
         GameObject.Find("SoccerBall").transform.position = new Vector3(0.2f, 5f, 0f);
@@ -134,8 +139,7 @@ public class MatchTests : SceneTest
     {
         PlayerPrefs.SetInt("isMultiplayer_", 1);
         PlayerPrefs.SetInt("currentSide", side);
-        Main.sira_Red = true;
-        Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
+        CpuKickOff();
         List<float[]> holds = Holds(kicker, 10f);
         Assert.True(holds.Count >= 2);
         Assert.All(holds.GetRange(0, holds.Count - 1), h => Assert.True(h[1] >= h[0]));
@@ -146,8 +150,7 @@ public class MatchTests : SceneTest
     public void TournamentCpuStopsKickingWhenTheMatchIsOver()
     {
         PlayerPrefs.SetInt("isThisTournamentMatch", 1);
-        Main.sira_Red = true;
-        Get<Player_AI2>("PluginDeposu").StartCoroutine("startDelay", 0f);
+        CpuKickOff();
         Assert.True(Holds("BluePlayer1", 10f).Count >= 2);
         Main.macBittimi = true;
         Host.Run(0.5f);

@@ -10,9 +10,7 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        string objectName;
-
-        public string name { get { return objectName; } set { objectName = value; } }
+        public string name { get; set; }
 
         internal virtual bool alive { get { return !destroyed; } }
 
