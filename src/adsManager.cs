@@ -105,8 +105,8 @@ public class adsManager : MonoBehaviour {
 
     public void showIntAd()
     {
-        // Calling this before requestIntAd has ever run leaves interstitial null.
-        if (interstitial.IsLoaded())
+        // Before requestIntAd has ever run there is no ad to show.
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
             

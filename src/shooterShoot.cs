@@ -57,8 +57,6 @@ public class shooterShoot : MonoBehaviour {
 		if (m.canGoal) {
 			if (coll.gameObject.name == "SoccerBall" && canShoot) {
 				GameObject.Find ("effectSource").gameObject.GetComponent<effectController> ().PotayaCarpma ();
-				GameObject.Find ("effectSource").gameObject.GetComponent<effectController> ().PotayaCarpma ();
-				GameObject.Find ("effectSource").gameObject.GetComponent<effectController> ().PotayaCarpma ();
 
 
 

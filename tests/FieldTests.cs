@@ -36,7 +36,7 @@ public class FieldTests : SceneTest
         AssertNear(Pushed(ballForce, "SoccerBall"), Ball.velocity);
         foreach (string player in players)
             AssertNear(player == far ? Vector3.zero : Pushed(playerForce, player), Speed(player));
-        Assert.Equal(3, Played("effectSource").Count(c => c == "potayaCarpma"));
+        Assert.Single(Played("effectSource"), c => c == "potayaCarpma");
         Assert.True(Texture(launcher) < readyTexture);
         Hit(launcher, "SoccerBall");
         AssertNear(Pushed(ballForce, "SoccerBall"), Ball.velocity);
