@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 23: the ad unit id. The remote ad config is a loopback stand-in that this test starts,
+/// The ad unit id. The remote ad config is a loopback stand-in that this test starts,
 /// reached over real HTTP through a proxy setting that points at this machine.
 /// </summary>
 public class AdsTests : SceneTest, IDisposable

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24-25: the crowd's bobbing and the background traffic.</summary>
+/// <summary>The crowd's bobbing and the background traffic.</summary>
 public class BackgroundTests : SceneTest
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 4-6: the ball's speed rules, its contacts, and its kick-off blink and shadow.</summary>
+/// <summary>The ball's speed rules, its contacts, and its kick-off blink and shadow.</summary>
 public class BallTests : SceneTest
 {
     static ballStart Rules { get { return Get<ballStart>("SoccerBall"); } }

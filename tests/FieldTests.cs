@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10, 11 and 16-19: launchers, speed zones, the follow camera, the keeper's area,
+/// <summary>Launchers, speed zones, the follow camera, the keeper's area,
 /// the ground flags and the drop shadow. The pieces that the example's scene doesn't hold are
 /// built the same way here.</summary>
 public class FieldTests : SceneTest

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-3: the match start, the one-button kick and the CPU opponent.</summary>
+/// <summary>The match start, the one-button kick and the CPU opponent.</summary>
 public class MatchTests : SceneTest
 {
     [Fact]

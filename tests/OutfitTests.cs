@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 20-22: the outfit buttons, the saved outfits at start, and the menu panels.</summary>
+/// <summary>The outfit buttons, the saved outfits at start, and the menu panels.</summary>
 public class OutfitTests : SceneTest
 {
     static Customization Outfits { get { return Get<Customization>("Customization"); } }

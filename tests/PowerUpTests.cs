@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7-9: power-up drops, their effects, and their pickup by the ball.</summary>
+/// <summary>Power-up drops, their effects, and their pickup by the ball.</summary>
 public class PowerUpTests : SceneTest
 {
     static Vector3 Head(string player)

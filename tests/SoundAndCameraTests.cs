@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12-15: sounds, the chase and in-game cameras, camera shake and the fps check.</summary>
+/// <summary>Sounds, the chase and in-game cameras, camera shake and the fps check.</summary>
 public class SoundAndCameraTests : SceneTest
 {
     static effectController Effects { get { return GameObject.FindWithTag("effectSource").GetComponent<effectController>(); } }
