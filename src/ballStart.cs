@@ -75,9 +75,9 @@ public class ballStart : MonoBehaviour {
         r = this.gameObject.GetComponent<Rigidbody>();
     }
     void Start () {
-        m = GameObject.Find("MainObj").GetComponent<MainScript>() as MainScript;
-        p = GameObject.Find("PluginDeposu").GetComponent<Player_AI2>() as Player_AI2;
-        u = this.gameObject.GetComponent<powerUps_>() as powerUps_;
+        m = GameObject.Find("MainObj").GetComponent<MainScript>();
+        p = GameObject.Find("PluginDeposu").GetComponent<Player_AI2>();
+        u = this.gameObject.GetComponent<powerUps_>();
         // The rigidbody's default angular velocity limit would clip the random torque from boosted
         // shots, so it is raised to 12.
         r.maxAngularVelocity = 12f;

@@ -143,43 +143,43 @@ public class powerUps_ : MonoBehaviour {
 		if(type==0){
 			
 			if(randYellow == 0){
-				lastPowerUp = Instantiate(YELLOWpowerupballBiggerObj,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp = Instantiate(YELLOWpowerupballBiggerObj,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				// The name is set to the prefab field's name; pickup code can match on it, so keep
 				// the strings and field names in step.
 				lastPowerUp.name = "YELLOWpowerupballBiggerObj";
 			}else if(randYellow == 1){
-				lastPowerUp = Instantiate(YELLOWpowerupballSmallerObj,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp = Instantiate(YELLOWpowerupballSmallerObj,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "YELLOWpowerupballSmallerObj";
 			}
 			
 		}else if(type==1){
 			
 			if (randRed == 0){
-				lastPowerUp = Instantiate(REDpowerupPlayerJumpDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp = Instantiate(REDpowerupPlayerJumpDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "REDpowerupPlayerJumpDecrease";
 			}else if(randRed == 1){
-				lastPowerUp =Instantiate(REDpowerupPlayerOwnFreeze,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(REDpowerupPlayerOwnFreeze,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "REDpowerupPlayerOwnFreeze";
 			}else if(randRed == 2){
-				lastPowerUp =Instantiate(REDpowerupHeadOppIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(REDpowerupHeadOppIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "REDpowerupHeadOppIncrease";
 			}else if(randRed == 3){
-				lastPowerUp =Instantiate(REDpowerupHeadOwnDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(REDpowerupHeadOwnDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "REDpowerupHeadOwnDecrease";
 			}
 		}else if(type==2){
 			
 			if(randGreen == 0){
-				lastPowerUp =Instantiate(GREENpowerupPlayerJumpIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(GREENpowerupPlayerJumpIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "GREENpowerupPlayerJumpIncrease";
 			}else if(randGreen == 1){
-				lastPowerUp =Instantiate(GREENpowerupPlayerOppFreeze,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(GREENpowerupPlayerOppFreeze,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "GREENpowerupPlayerOppFreeze";
 			}else if(randGreen == 2){
-				lastPowerUp =Instantiate(GREENpowerupHeadOwnIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(GREENpowerupHeadOwnIncrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "GREENpowerupHeadOwnIncrease";
 			}else if(randGreen == 3){
-				lastPowerUp =Instantiate(GREENpowerupHeadOppDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90)) as GameObject;
+				lastPowerUp =Instantiate(GREENpowerupHeadOppDecrease,SpawnLocation,Quaternion.Euler(0, 0, 90));
 				lastPowerUp.name = "GREENpowerupHeadOppDecrease";
 			}
 

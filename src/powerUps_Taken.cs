@@ -18,8 +18,8 @@ public class powerUps_Taken : MonoBehaviour {
 
 		// Both lookups go by scene object name. If "MainObj" or "SoccerBall" is missing,
 		// GetComponent is called on null and throws.
-		m = GameObject.Find ("MainObj").GetComponent ("MainScript") as MainScript;
-		u = GameObject.Find ("SoccerBall").gameObject.GetComponent("powerUps_") as powerUps_;
+		m = GameObject.Find ("MainObj").GetComponent<MainScript> ();
+		u = GameObject.Find ("SoccerBall").gameObject.GetComponent<powerUps_>();
 
 
 	}
@@ -42,7 +42,7 @@ public class powerUps_Taken : MonoBehaviour {
 				print ("Ball triggered to powerup.");
 				
 				GameObject.FindWithTag ("effectSource").gameObject.GetComponent<effectController> ().playPopTake ();
-				GameObject tempObj = Instantiate (m.takenObj, coll.gameObject.transform.position, Quaternion.identity) as GameObject;
+				GameObject tempObj = Instantiate (m.takenObj, coll.gameObject.transform.position, Quaternion.identity);
 				tempObj.SetActive (true);
 
 

@@ -32,7 +32,7 @@ public class shooterShoot : MonoBehaviour {
 
 	void Awake(){
 
-		m = GameObject.Find ("MainObj").GetComponent ("MainScript") as MainScript;
+		m = GameObject.Find ("MainObj").GetComponent<MainScript> ();
 
 	}
 	// Use this for initialization

@@ -76,11 +76,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type);
-        }
-
         public T AddComponent<T>() where T : Component, new()
         {
             T c = new T();
