@@ -75,8 +75,7 @@ public class Player_AI2 : MonoBehaviour
     /// </summary>
     IEnumerator canKick2Changer()
     {
-        float q = Random.Range(0.4f, 1.0f);
-        yield return new WaitForSeconds(q);
+        yield return new WaitForSeconds(Random.Range(0.4f, 1.0f));
         canKick2 = true;
     }
 
@@ -160,8 +159,7 @@ public class Player_AI2 : MonoBehaviour
             }
         }
 
-        float t = Random.Range(0.1f, 0.4f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(Random.Range(0.1f, 0.4f));
 
         //nicete kontrol
         if (PlayerPrefs.GetInt("isMultiplayer_") == 0) //cpu local
@@ -191,8 +189,7 @@ public class Player_AI2 : MonoBehaviour
             GameObject.Find("ControlButtonsPanel").gameObject.GetComponent<PlayerButtonControls>().twoplayersBlue_onebuttonmodeKickRelease();
         }
 
-        t = Random.Range(1.0f, 2.5f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(Random.Range(1.0f, 2.5f));
 
         canKick = true;
 
@@ -227,8 +224,7 @@ public class Player_AI2 : MonoBehaviour
             }
         }
 
-        float t = Random.Range(0.1f, 0.4f);
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(Random.Range(0.1f, 0.4f));
 
         //nicete kontrol
         if (PlayerPrefs.GetInt("isMultiplayer_") == 0) //cpu local

@@ -500,8 +500,7 @@ public class ballStart : MonoBehaviour {
     {
         // The shadow is offset diagonally by 0.65 times the ball's height and held just above the
         // ground at 0.02.
-        Vector3 temp = new Vector3(transform.position.x - (transform.position.y * 0.65f), 0.02f, transform.position.z - (transform.position.y * 0.65f));
-        _ballShadow.position = temp;
+        _ballShadow.position = new Vector3(transform.position.x - (transform.position.y * 0.65f), 0.02f, transform.position.z - (transform.position.y * 0.65f));
 
         // Both branches set the same bounciness, so it is 0.99 whatever the height; this writes to
         // the shared PhysicMaterial asset.
