@@ -42,14 +42,14 @@ public class adsManager : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            WWW free_game_url_android = new WWW("http://adconfig.example/export/oyun_adscode?device=android");
-            StartCoroutine(getadidnume2(free_game_url_android));
+            WWW adConfigRequest = new WWW("http://adconfig.example/export/oyun_adscode?device=android");
+            StartCoroutine(getadidnume2(adConfigRequest));
         }
 
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            WWW free_game_url_ios = new WWW("http://adconfig.example/export/oyun_adscode?device=ios");
-            StartCoroutine(getadidnume2(free_game_url_ios));
+            WWW adConfigRequest = new WWW("http://adconfig.example/export/oyun_adscode?device=ios");
+            StartCoroutine(getadidnume2(adConfigRequest));
         }
     }
 
@@ -58,13 +58,13 @@ public class adsManager : MonoBehaviour {
         yield return www;
         // This assumes a JSON body. An empty or failed response may make ToObject throw, and then
         // the default id is kept.
-        LitJson.JsonData fetchedPlayerData2 = LitJson.JsonMapper.ToObject(www.text);
+        LitJson.JsonData adConfig = LitJson.JsonMapper.ToObject(www.text);
 
-        if (fetchedPlayerData2.IsObject)
+        if (adConfig.IsObject)
         {
             // Status "0" means there is no remote id, so the platform default is set again. Any
             // other status expects an admob_id key.
-            if (fetchedPlayerData2["status"].ToString() == "0")
+            if (adConfig["status"].ToString() == "0")
             {
                 print("ads yok");
                
@@ -85,8 +85,8 @@ public class adsManager : MonoBehaviour {
             }
             else
             {
-                print(fetchedPlayerData2["admob_id"].ToString());
-                INTERSTITIAL_ID = fetchedPlayerData2["admob_id"].ToString();
+                print(adConfig["admob_id"].ToString());
+                INTERSTITIAL_ID = adConfig["admob_id"].ToString();
             }
 
         }

@@ -266,14 +266,14 @@ public class ballStart : MonoBehaviour {
             if (coll.gameObject.tag == "player1_2" && coll.gameObject.name != "Head_jnt")
             {
                 print("yo blue2");
-                PlayerController2 temp = blue2.GetComponent<PlayerController2>();
-                if (temp.shootForceEnableFlag)
+                PlayerController2 striker = blue2.GetComponent<PlayerController2>();
+                if (striker.shootForceEnableFlag)
                 {
-                    if (temp.isShootingNow)
+                    if (striker.isShootingNow)
                     {
                         if (this.transform.position.z > blue2.transform.position.z)
                         {
-                            if (!temp.isStunnedKafaPunch)
+                            if (!striker.isStunnedKafaPunch)
                             {
                                 // Only balls already moving towards +Z are scaled; the else branch
                                 // negates Y so a downward ball leaves upward, e.g. -2 × 1.5 × -1 =
@@ -283,12 +283,12 @@ public class ballStart : MonoBehaviour {
                                     if (r.velocity.y > 0f)
                                     {
                                         r.velocity = new Vector3(r.velocity.x, r.velocity.y * strikerCritShootVector.y, r.velocity.z * strikerCritShootVector.z);
-                                        temp.shootForceFuncChanger();
+                                        striker.shootForceFuncChanger();
                                     }
                                     else
                                     {
                                         r.velocity = new Vector3(r.velocity.x, (r.velocity.y * strikerCritShootVector.y) * -1f, r.velocity.z * strikerCritShootVector.z);
-                                        temp.shootForceFuncChanger();
+                                        striker.shootForceFuncChanger();
                                     }
                                 }
 
@@ -301,15 +301,15 @@ public class ballStart : MonoBehaviour {
 
             if (coll.gameObject.tag == "player2_2" && coll.gameObject.name != "Head_jnt")
             {
-                PlayerController2 temp = red2.GetComponent<PlayerController2>();
-                if (temp.shootForceEnableFlag)
+                PlayerController2 striker = red2.GetComponent<PlayerController2>();
+                if (striker.shootForceEnableFlag)
                 {
-                    if (temp.isShootingNow)
+                    if (striker.isShootingNow)
                     {
                         // Red attacks towards -Z: the ball must be below red2's z.
                         if (this.transform.position.z < red2.transform.position.z)
                         {
-                            if (!temp.isStunnedKafaPunch)
+                            if (!striker.isStunnedKafaPunch)
                             {
                                 // Only balls already moving towards -Z are scaled, as in the red
                                 // keeper block.
@@ -318,12 +318,12 @@ public class ballStart : MonoBehaviour {
                                     if (r.velocity.y > 0f)
                                     {
                                         r.velocity = new Vector3(r.velocity.x, r.velocity.y * strikerCritShootVector.y, r.velocity.z * strikerCritShootVector.z);
-                                        temp.shootForceFuncChanger();
+                                        striker.shootForceFuncChanger();
                                     }
                                     else
                                     {
                                         r.velocity = new Vector3(r.velocity.x, (r.velocity.y * strikerCritShootVector.y) * -1f, r.velocity.z * strikerCritShootVector.z);
-                                        temp.shootForceFuncChanger();
+                                        striker.shootForceFuncChanger();
                                     }
                                 }
 
@@ -345,19 +345,19 @@ public class ballStart : MonoBehaviour {
                 {
                     if (blue1.transform.position.z < blue2.transform.position.z && Vector3.Distance(blue1.transform.position, blue2.transform.position) <= 5f)
                     {
-                        PlayerController2 tempPlay = blue1.GetComponent<PlayerController2>();
+                        PlayerController2 keeper = blue1.GetComponent<PlayerController2>();
                         print("yo blue1 gk");
                         if (r.velocity.z > 0f)
                         {
                             if (r.velocity.y > 0f)
                             {
                                 r.velocity = new Vector3(r.velocity.x, r.velocity.y * gkCritShootVector.y, r.velocity.z * gkCritShootVector.z);
-                                tempPlay.shootForceFuncChanger();
+                                keeper.shootForceFuncChanger();
                             }
                             else
                             {
                                 r.velocity = new Vector3(r.velocity.x, r.velocity.y * gkCritShootVector.y * -1f, r.velocity.z * gkCritShootVector.z);
-                                tempPlay.shootForceFuncChanger();
+                                keeper.shootForceFuncChanger();
                             }
                         }
                     }
@@ -372,7 +372,7 @@ public class ballStart : MonoBehaviour {
                 {
                     if (red1.transform.position.z > red2.transform.position.z && Vector3.Distance(red1.transform.position, red2.transform.position) <= 5f)
                     {
-                        PlayerController2 tempPlay = red1.GetComponent<PlayerController2>();
+                        PlayerController2 keeper = red1.GetComponent<PlayerController2>();
 
                         print("yo red1 gk");
                         if (r.velocity.z < 0f)
@@ -380,12 +380,12 @@ public class ballStart : MonoBehaviour {
                             if (r.velocity.y > 0f)
                             {
                                 r.velocity = new Vector3(r.velocity.x, r.velocity.y * gkCritShootVector.y, r.velocity.z * gkCritShootVector.z);
-                                tempPlay.shootForceFuncChanger();
+                                keeper.shootForceFuncChanger();
                             }
                             else
                             {
                                 r.velocity = new Vector3(r.velocity.x, r.velocity.y * gkCritShootVector.y * -1f, r.velocity.z * gkCritShootVector.z);
-                                tempPlay.shootForceFuncChanger();
+                                keeper.shootForceFuncChanger();
                             }
                         }
                     }

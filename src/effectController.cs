@@ -68,10 +68,10 @@ public class effectController : MonoBehaviour
     public void playPunch()
     {
         // Picks one index and plays that clip three times; an empty punchs array would throw here.
-        int temp = Random.Range(0, punchs.Length);
-        GetComponent<AudioSource>().PlayOneShot(punchs[temp]);
-        GetComponent<AudioSource>().PlayOneShot(punchs[temp]);
-        GetComponent<AudioSource>().PlayOneShot(punchs[temp]);
+        int punch = Random.Range(0, punchs.Length);
+        GetComponent<AudioSource>().PlayOneShot(punchs[punch]);
+        GetComponent<AudioSource>().PlayOneShot(punchs[punch]);
+        GetComponent<AudioSource>().PlayOneShot(punchs[punch]);
     }
 
     public void PlaymacSonu()

@@ -30,17 +30,17 @@ public class effectControllerBall : MonoBehaviour
         if (isAvailableBall)
         {
             // The roll picks one of the three hit sounds.
-            int temp = Random.Range(0, 3);
+            int roll = Random.Range(0, 3);
 
-            if (temp == 0)
+            if (roll == 0)
             {
                 GetComponent<AudioSource>().PlayOneShot(ballSek1);
             }
-            else if (temp == 1)
+            else if (roll == 1)
             {
                 GetComponent<AudioSource>().PlayOneShot(ballSek2);
             }
-            else if (temp == 2)
+            else if (roll == 2)
             {
                 GetComponent<AudioSource>().PlayOneShot(ballSek3);
             }

@@ -42,8 +42,8 @@ public class powerUps_Taken : MonoBehaviour {
 				print ("Ball triggered to powerup.");
 				
 				GameObject.FindWithTag ("effectSource").gameObject.GetComponent<effectController> ().playPopTake ();
-				GameObject tempObj = Instantiate (m.takenObj, coll.gameObject.transform.position, Quaternion.identity);
-				tempObj.SetActive (true);
+				GameObject pickupEffect = Instantiate (m.takenObj, coll.gameObject.transform.position, Quaternion.identity);
+				pickupEffect.SetActive (true);
 
 
 
