@@ -62,7 +62,7 @@ public class arachareket : MonoBehaviour {
 
         if(!yon1)
         {
-            arac1RotTween = arac1.transform.DORotate(new Vector3(0, 0, 0), 1.000f).SetEase(Ease.InOutBack);
+            arac1RotTween = arac1.transform.DORotate(Vector3.zero, 1.000f).SetEase(Ease.InOutBack);
         }
         else
         {
@@ -114,7 +114,7 @@ public class arachareket : MonoBehaviour {
         }
         else
         {
-            arac2RotTween = arac2.transform.DORotate(new Vector3(0, 0, 0), 1.000f).SetEase(Ease.Linear);
+            arac2RotTween = arac2.transform.DORotate(Vector3.zero, 1.000f).SetEase(Ease.Linear);
         }
         
         StartCoroutine("arac2YurumeNum");

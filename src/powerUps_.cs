@@ -232,11 +232,11 @@ public class powerUps_ : MonoBehaviour {
 		StopCoroutine("powerUp_PlayerHeadDecrease");
 
 		// Index 1 of physicsParts_ is the head part scaled by the head power-ups; normal is 1.
-		GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-		GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+		GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+		GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 
-		GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-		GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+		GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+		GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 	}
 
 	public void cancelPlayerFreeze(){
@@ -331,11 +331,11 @@ public class powerUps_ : MonoBehaviour {
 		yield return new WaitForSeconds(10);
 
 		if(whichTeam == 0){
-			GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-			GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+			GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 		}else if(whichTeam==1){
-			GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-			GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+			GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 		}
 
 	}
@@ -352,11 +352,11 @@ public class powerUps_ : MonoBehaviour {
 		yield return new WaitForSeconds(10);
 
 		if(whichTeam == 0){
-			GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-			GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			GameObject.Find("RedPlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+			GameObject.Find("RedPlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 		}else if(whichTeam==1){
-			GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-			GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+			GameObject.Find("BluePlayer2").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
+			GameObject.Find("BluePlayer1").gameObject.GetComponent<PlayerController2>().physicsParts_[1].transform.localScale = PlayernormalVector3;
 		}
 	}
 
